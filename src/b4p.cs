@@ -700,21 +700,25 @@ namespace Dbasic {
                 // _l1 holds digit 1, _l2 holds digits 2 to 7, and _l3 holds digits 8 to 13. A
                 // group that is only partly entered is padded with zeros to its full width. For
                 // example, after "46012" the labels read "4", "601200", "000000". Each length
-                // block sets only the groups that have reached that point; groups further right
-                // keep whatever they last showed.
+                // block sets the groups that have reached that point and puts the zero
+                // placeholder back in any group further right.
                 if (_tb1.Text.Length.ToString(cul) == "1") {
                     _l1.Text = _tb1.Text[0].ToString(cul);
+                    _l2.Text = "000000";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "2") {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul)+ "00000";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "3") {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul)+ "0000";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "4") {
@@ -722,6 +726,7 @@ namespace Dbasic {
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[3].ToString(cul)+ "000";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "5") {
@@ -730,6 +735,7 @@ namespace Dbasic {
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[3].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[4].ToString(cul)+ "00";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "6") {
@@ -739,6 +745,7 @@ namespace Dbasic {
                     _l2.Text = _l2.Text + _tb1.Text[3].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[4].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[5].ToString(cul)+ "0";
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "7") {
@@ -749,6 +756,7 @@ namespace Dbasic {
                     _l2.Text = _l2.Text + _tb1.Text[4].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[5].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[6].ToString(cul);
+                    _l3.Text = "000000";
                 }
 
                 if (_tb1.Text.Length.ToString(cul) == "8") {
