@@ -17,8 +17,8 @@ namespace Dbasic.EnhancedControls {
             BackgroundImage = new Bitmap(240, 268);
             BackgroundImageLayout = ImageLayout.None;
             graphics = Graphics.FromImage(BackgroundImage);
-            // The window's close box does what close() does: it ends the program on the main form
-            // and only hides any other form, until the program itself is quitting.
+            // Closing, by close() or the window's close box, ends the program on the main form and
+            // only hides any other form, until the program itself is quitting.
             FormClosing += delegate(object sender, FormClosingEventArgs e) {
                 if (this != program.mainForm && !program.quitFlag) {
                     e.Cancel = true;
@@ -44,12 +44,11 @@ namespace Dbasic.EnhancedControls {
             program.shownForm = this;
         }
         /// <summary>
-        /// Closing the main form ends the program; any other form is only hidden, so it can be
-        /// shown again.
+        /// Closes the form as its close box does: the main form ends the program, any other form
+        /// is only hidden, so it can be shown again.
         /// </summary>
         public void close() {
-            if (this == program.mainForm) Close();
-            else Hide();
+            Close();
         }
     }
 }
