@@ -649,7 +649,7 @@ namespace Dbasic {
         /// </summary>
         string _bce_click() {
             try {
-                _tb1.Text = _tb1.Text.Remove((int)(_tb1.Text.Length - 1), 1);
+                _tb1.Text = _tb1.Text.Remove(_tb1.Text.Length - 1, 1);
                 _info.Text = "";
                 _info2.Text = "";
                 return "";
@@ -669,32 +669,31 @@ namespace Dbasic {
         /// <summary>
         /// The timer polls _tb1 every 50 ms and redraws the three grouped labels from it. The digit
         /// buttons only append to _tb1, so the display changes on the next tick rather than inside
-        /// the click handlers. Each length test below compares the length's en-US text, which is
-        /// the same as an integer comparison.
+        /// the click handlers.
         /// </summary>
         string _timer1_tick() {
             try {
                 // _b11 is disabled for every length except 13 and enabled again in the 13 block at
                 // the end. So OK is clickable only when a full code is present, including when
                 // backspace takes the count down from 13.
-                if (_tb1.Text.Length.ToString(cul) != "13") {
-                    _b11.Enabled = bool.Parse("false".ToLower(cul));
+                if (_tb1.Text.Length != 13) {
+                    _b11.Enabled = false;
                 }
 
-                if (_tb1.Text.Length.ToString(cul) != "0") {
-                    _bce.Enabled = bool.Parse("true".ToLower(cul));
-                    _b10.Enabled = bool.Parse("true".ToLower(cul));
+                if (_tb1.Text.Length != 0) {
+                    _bce.Enabled = true;
+                    _b10.Enabled = true;
                 }
 
                 // At length 0 the labels go back to their all-zero placeholders, and backspace and
                 // CLR are disabled. _bce_click depends on this, because Remove at index -1 would
                 // throw on an empty buffer.
-                if (_tb1.Text.Length.ToString(cul) == "0") {
+                if (_tb1.Text.Length == 0) {
                     _l1.Text = "0";
                     _l2.Text = "000000";
                     _l3.Text = "000000";
-                    _bce.Enabled = bool.Parse("false".ToLower(cul));
-                    _b10.Enabled = bool.Parse("false".ToLower(cul));
+                    _bce.Enabled = false;
+                    _b10.Enabled = false;
                 }
 
                 // _l1 holds digit 1, _l2 holds digits 2 to 7, and _l3 holds digits 8 to 13. A
@@ -702,26 +701,26 @@ namespace Dbasic {
                 // example, after "46012" the labels read "4", "601200", "000000". Each length
                 // block sets the groups that have reached that point and puts the zero
                 // placeholder back in any group further right.
-                if (_tb1.Text.Length.ToString(cul) == "1") {
+                if (_tb1.Text.Length == 1) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = "000000";
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "2") {
+                if (_tb1.Text.Length == 2) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul)+ "00000";
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "3") {
+                if (_tb1.Text.Length == 3) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul)+ "0000";
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "4") {
+                if (_tb1.Text.Length == 4) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -729,7 +728,7 @@ namespace Dbasic {
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "5") {
+                if (_tb1.Text.Length == 5) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -738,7 +737,7 @@ namespace Dbasic {
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "6") {
+                if (_tb1.Text.Length == 6) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -748,7 +747,7 @@ namespace Dbasic {
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "7") {
+                if (_tb1.Text.Length == 7) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -759,7 +758,7 @@ namespace Dbasic {
                     _l3.Text = "000000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "8") {
+                if (_tb1.Text.Length == 8) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -770,7 +769,7 @@ namespace Dbasic {
                     _l3.Text = _tb1.Text[7].ToString(cul)+ "00000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "9") {
+                if (_tb1.Text.Length == 9) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -782,7 +781,7 @@ namespace Dbasic {
                     _l3.Text = _l3.Text + _tb1.Text[8].ToString(cul)+ "0000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "10") {
+                if (_tb1.Text.Length == 10) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -795,7 +794,7 @@ namespace Dbasic {
                     _l3.Text = _l3.Text + _tb1.Text[9].ToString(cul)+ "000";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "11") {
+                if (_tb1.Text.Length == 11) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -809,7 +808,7 @@ namespace Dbasic {
                     _l3.Text = _l3.Text + _tb1.Text[10].ToString(cul)+ "00";
                 }
 
-                if (_tb1.Text.Length.ToString(cul) == "12") {
+                if (_tb1.Text.Length == 12) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -827,7 +826,7 @@ namespace Dbasic {
                 // Only at exactly 13 digits are all three groups filled with no padding. For
                 // lengths above 13 none of these blocks match, so the labels keep their last text
                 // and OK stays disabled.
-                if (_tb1.Text.Length.ToString(cul) == "13") {
+                if (_tb1.Text.Length == 13) {
                     _l1.Text = _tb1.Text[0].ToString(cul);
                     _l2.Text = _tb1.Text[1].ToString(cul);
                     _l2.Text = _l2.Text + _tb1.Text[2].ToString(cul);
@@ -841,7 +840,7 @@ namespace Dbasic {
                     _l3.Text = _l3.Text + _tb1.Text[10].ToString(cul);
                     _l3.Text = _l3.Text + _tb1.Text[11].ToString(cul);
                     _l3.Text = _l3.Text + _tb1.Text[12].ToString(cul);
-                    _b11.Enabled = bool.Parse("true".ToLower(cul));
+                    _b11.Enabled = true;
                 }
 
                 return "";
@@ -909,7 +908,7 @@ namespace Dbasic {
         string _app_start() {
             try {
                 _form1.show();
-                _timer1.Enabled = bool.Parse("true".ToLower(cul));
+                _timer1.Enabled = true;
 
                 return "";
             } catch (Exception m) {
@@ -962,9 +961,7 @@ namespace Dbasic {
                 // then never leaves the previous code's verdict or country on screen.
                 _info.Text = "";
                 _info2.Text = "";
-                // The length is compared through its en-US text, which is the same as testing
-                // Length == 13.
-                if (_tb1.Text.Length.ToString(cul) == "13") {
+                if (_tb1.Text.Length == 13) {
                     // sn adds the digits in even positions counting from one (indexes 1, 3, 5, 7,
                     // 9, 11), and kon below adds those in odd positions (indexes 0 to 10). The
                     // check digit at index 12 is in neither sum. For 4006381333931, sn is
@@ -1001,82 +998,82 @@ namespace Dbasic {
                         // falls in 0..139. The range checks below are independent ifs with no
                         // else. Every match overwrites _info2, so when ranges overlap, the check
                         // that comes later in the source wins.
-                        if ((double.Parse(kod1, cul) >= double.Parse("0", cul)) && (double.Parse(kod1, cul) <= double.Parse("139", cul))) {
+                        if ((double.Parse(kod1, cul) >= 0) && (double.Parse(kod1, cul) <= 139)) {
                             _info2.Text = "США";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("200", cul)) && (double.Parse(kod1, cul) <= double.Parse("299", cul))) {
+                        if ((double.Parse(kod1, cul) >= 200) && (double.Parse(kod1, cul) <= 299)) {
                             _info2.Text = "Внутренняя нумерация";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("300", cul)) && (double.Parse(kod1, cul) <= double.Parse("379", cul))) {
+                        if ((double.Parse(kod1, cul) >= 300) && (double.Parse(kod1, cul) <= 379)) {
                             _info2.Text = "Франция";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("400", cul)) && (double.Parse(kod1, cul) <= double.Parse("440", cul))) {
+                        if ((double.Parse(kod1, cul) >= 400) && (double.Parse(kod1, cul) <= 440)) {
                             _info2.Text = "Германия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("450", cul)) && (double.Parse(kod1, cul) <= double.Parse("459", cul))) {
+                        if ((double.Parse(kod1, cul) >= 450) && (double.Parse(kod1, cul) <= 459)) {
                             _info2.Text = "Япония";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("490", cul)) && (double.Parse(kod1, cul) <= double.Parse("499", cul))) {
+                        if ((double.Parse(kod1, cul) >= 490) && (double.Parse(kod1, cul) <= 499)) {
                             _info2.Text = "Япония";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("460", cul)) && (double.Parse(kod1, cul) <= double.Parse("469", cul))) {
+                        if ((double.Parse(kod1, cul) >= 460) && (double.Parse(kod1, cul) <= 469)) {
                             _info2.Text = "Россия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("500", cul)) && (double.Parse(kod1, cul) <= double.Parse("509", cul))) {
+                        if ((double.Parse(kod1, cul) >= 500) && (double.Parse(kod1, cul) <= 509)) {
                             _info2.Text = "Великобритания";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("540", cul)) && (double.Parse(kod1, cul) <= double.Parse("549", cul))) {
+                        if ((double.Parse(kod1, cul) >= 540) && (double.Parse(kod1, cul) <= 549)) {
                             _info2.Text = "Бельгия, Люксембург";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("570", cul)) && (double.Parse(kod1, cul) <= double.Parse("579", cul))) {
+                        if ((double.Parse(kod1, cul) >= 570) && (double.Parse(kod1, cul) <= 579)) {
                             _info2.Text = "Дания";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("600", cul)) && (double.Parse(kod1, cul) <= double.Parse("601", cul))) {
+                        if ((double.Parse(kod1, cul) >= 600) && (double.Parse(kod1, cul) <= 601)) {
                             _info2.Text = "ЮАР";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("640", cul)) && (double.Parse(kod1, cul) <= double.Parse("649", cul))) {
+                        if ((double.Parse(kod1, cul) >= 640) && (double.Parse(kod1, cul) <= 649)) {
                             _info2.Text = "Финляндия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("690", cul)) && (double.Parse(kod1, cul) <= double.Parse("695", cul))) {
+                        if ((double.Parse(kod1, cul) >= 690) && (double.Parse(kod1, cul) <= 695)) {
                             _info2.Text = "Китай";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("700", cul)) && (double.Parse(kod1, cul) <= double.Parse("709", cul))) {
+                        if ((double.Parse(kod1, cul) >= 700) && (double.Parse(kod1, cul) <= 709)) {
                             _info2.Text = "Норвегия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("730", cul)) && (double.Parse(kod1, cul) <= double.Parse("739", cul))) {
+                        if ((double.Parse(kod1, cul) >= 730) && (double.Parse(kod1, cul) <= 739)) {
                             _info2.Text = "Швеция";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("740", cul)) && (double.Parse(kod1, cul) <= double.Parse("745", cul))) {
+                        if ((double.Parse(kod1, cul) >= 740) && (double.Parse(kod1, cul) <= 745)) {
                             _info2.Text = "Гватемала, Никарагуа, Коста-Рика, Сальвадор, Панама";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("754", cul)) && (double.Parse(kod1, cul) <= double.Parse("755", cul))) {
+                        if ((double.Parse(kod1, cul) >= 754) && (double.Parse(kod1, cul) <= 755)) {
                             _info2.Text = "Канада";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("760", cul)) && (double.Parse(kod1, cul) <= double.Parse("769", cul))) {
+                        if ((double.Parse(kod1, cul) >= 760) && (double.Parse(kod1, cul) <= 769)) {
                             _info2.Text = "Швейцария";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("789", cul)) && (double.Parse(kod1, cul) <= double.Parse("790", cul))) {
+                        if ((double.Parse(kod1, cul) >= 789) && (double.Parse(kod1, cul) <= 790)) {
                             _info2.Text = "Бразилия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("800", cul)) && (double.Parse(kod1, cul) <= double.Parse("839", cul))) {
+                        if ((double.Parse(kod1, cul) >= 800) && (double.Parse(kod1, cul) <= 839)) {
                             _info2.Text = "Италия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("840", cul)) && (double.Parse(kod1, cul) <= double.Parse("849", cul))) {
+                        if ((double.Parse(kod1, cul) >= 840) && (double.Parse(kod1, cul) <= 849)) {
                             _info2.Text = "Испания";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("870", cul)) && (double.Parse(kod1, cul) <= double.Parse("879", cul))) {
+                        if ((double.Parse(kod1, cul) >= 870) && (double.Parse(kod1, cul) <= 879)) {
                             _info2.Text = "Нидерланды";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("900", cul)) && (double.Parse(kod1, cul) <= double.Parse("919", cul))) {
+                        if ((double.Parse(kod1, cul) >= 900) && (double.Parse(kod1, cul) <= 919)) {
                             _info2.Text = "Австрия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("930", cul)) && (double.Parse(kod1, cul) <= double.Parse("939", cul))) {
+                        if ((double.Parse(kod1, cul) >= 930) && (double.Parse(kod1, cul) <= 939)) {
                             _info2.Text = "Австралия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("940", cul)) && (double.Parse(kod1, cul) <= double.Parse("949", cul))) {
+                        if ((double.Parse(kod1, cul) >= 940) && (double.Parse(kod1, cul) <= 949)) {
                             _info2.Text = "Новая Зеландия";
                         }
-                        if ((double.Parse(kod1, cul) >= double.Parse("978", cul)) && (double.Parse(kod1, cul) <= double.Parse("979", cul))) {
+                        if ((double.Parse(kod1, cul) >= 978) && (double.Parse(kod1, cul) <= 979)) {
                             _info2.Text = "Книги (ISBN)";
                         }
                         // The single-prefix checks compare the three characters exactly and run
