@@ -946,134 +946,125 @@ namespace Dbasic {
             }
         }
         string _b11_click() {
-            String nn = "";
-            String n = "";
-            String kod1 = "";
-            String kon = "";
-            String s = "";
-            String sn = "";
+            String checkDigit = "";
+            double onesDigit = 0;
+            String prefix = "";
+            double oddSum = 0;
+            String weightedSum = "";
+            double evenSum = 0;
             try {
-                // kod1 reads the first three characters before the length is checked, so this
+                // prefix reads the first three characters before the length is checked, so this
                 // handler needs at least three digits or the indexing throws into the catch. The
                 // timer keeps _b11 enabled only when exactly 13 digits are present.
-                kod1 = _tb1.Text[0].ToString(cul)+ _tb1.Text[1].ToString(cul)+ _tb1.Text[2].ToString(cul);
+                prefix = _tb1.Text[0].ToString(cul)+ _tb1.Text[1].ToString(cul)+ _tb1.Text[2].ToString(cul);
                 // Both result lines are cleared first. A failed check or a prefix with no match
                 // then never leaves the previous code's verdict or country on screen.
                 _info.Text = "";
                 _info2.Text = "";
                 if (_tb1.Text.Length == 13) {
-                    // sn adds the digits in even positions counting from one (indexes 1, 3, 5, 7,
-                    // 9, 11), and kon below adds those in odd positions (indexes 0 to 10). The
-                    // check digit at index 12 is in neither sum. For 4006381333931, sn is
-                    // 0+6+8+3+3+3 = 23 and kon is 4+0+3+1+3+9 = 20.
-                    sn = (double.Parse(_tb1.Text[11].ToString(cul), cul)+ double.Parse(_tb1.Text[9].ToString(cul), cul)+ double.Parse(_tb1.Text[7].ToString(cul), cul)+ double.Parse(_tb1.Text[5].ToString(cul), cul)+ double.Parse(_tb1.Text[3].ToString(cul), cul)+ double.Parse(_tb1.Text[1].ToString(cul), cul)).ToString(cul);
-                    kon = (double.Parse(_tb1.Text[10].ToString(cul), cul)+ double.Parse(_tb1.Text[8].ToString(cul), cul)+ double.Parse(_tb1.Text[6].ToString(cul), cul)+ double.Parse(_tb1.Text[4].ToString(cul), cul)+ double.Parse(_tb1.Text[2].ToString(cul), cul)+ double.Parse(_tb1.Text[0].ToString(cul), cul)).ToString(cul);
-                    double n1 = 0;
-                    if (kon != "") n1 = double.Parse(kon, cul);
-                    double n2 = 0;
-                    if (sn != "") n2 = double.Parse(sn, cul);
+                    // evenSum adds the digits in even positions counting from one (indexes 1, 3, 5,
+                    // 7, 9, 11), and oddSum below adds those in odd positions (indexes 0 to 10).
+                    // The check digit at index 12 is in neither sum. For 4006381333931, evenSum
+                    // is 0+6+8+3+3+3 = 23 and oddSum is 4+0+3+1+3+9 = 20.
+                    evenSum = double.Parse(_tb1.Text[11].ToString(cul), cul)+ double.Parse(_tb1.Text[9].ToString(cul), cul)+ double.Parse(_tb1.Text[7].ToString(cul), cul)+ double.Parse(_tb1.Text[5].ToString(cul), cul)+ double.Parse(_tb1.Text[3].ToString(cul), cul)+ double.Parse(_tb1.Text[1].ToString(cul), cul);
+                    oddSum = double.Parse(_tb1.Text[10].ToString(cul), cul)+ double.Parse(_tb1.Text[8].ToString(cul), cul)+ double.Parse(_tb1.Text[6].ToString(cul), cul)+ double.Parse(_tb1.Text[4].ToString(cul), cul)+ double.Parse(_tb1.Text[2].ToString(cul), cul)+ double.Parse(_tb1.Text[0].ToString(cul), cul);
                     // Weighted sum: the even-position digits count three times. For the example,
-                    // 20 + 23*3 = 89. The largest possible value is 54 + 54*3 = 216, so s is
+                    // 20 + 23*3 = 89. The largest possible value is 54 + 54*3 = 216, so it is
                     // always a whole number of at most three digits, formatted without a decimal
                     // point under en-US.
-                    s = (n1+(n2*3)).ToString(cul);
+                    weightedSum = (oddSum+(evenSum*3)).ToString(cul);
                     // Only the ones digit of the weighted sum matters. Taking the last character
-                    // of its text gives the same result as s mod 10, so 89 gives "9".
-                    n = s[s.Length - 1].ToString(cul);
-                    double n3 = 10;
-                    double n4 = 0;
-                    if (n != "") n4 = double.Parse(n, cul);
+                    // of its text gives the same result as the sum mod 10, so 89 gives "9".
+                    onesDigit = double.Parse(weightedSum[weightedSum.Length - 1].ToString(cul), cul);
                     // The modulo turns a ones digit of 0 into a check digit of 0 rather than 10.
                     // For the example, (10 - 9) % 10 = 1, which matches the final digit of
                     // 4006381333931. A sum of 90 gives (10 - 0) % 10 = 0.
-                    nn = ((n3- n4) % 10).ToString(cul);
-                    String n5 = nn;
+                    checkDigit = ((10- onesDigit) % 10).ToString(cul);
                     // This compares the computed check digit with the entered thirteenth digit as
                     // strings. Both are always single digit characters here, so the "" / "0"
                     // special case in CompareEqual never applies.
-                    if (CompareEqual(n5, _tb1.Text[12].ToString(cul))) {
-                        _info.Text = "";
+                    if (CompareEqual(checkDigit, _tb1.Text[12].ToString(cul))) {
                         _info.Text = "Штрих-код верный";
-                        // kod1 is parsed as a number, so a prefix such as "001" counts as 1 and
+                        // prefix is parsed as a number, so a prefix such as "001" counts as 1 and
                         // falls in 0..139. The range checks below are independent ifs with no
                         // else. Every match overwrites _info2, so when ranges overlap, the check
                         // that comes later in the source wins.
-                        if ((double.Parse(kod1, cul) >= 0) && (double.Parse(kod1, cul) <= 139)) {
+                        if ((double.Parse(prefix, cul) >= 0) && (double.Parse(prefix, cul) <= 139)) {
                             _info2.Text = "США";
                         }
-                        if ((double.Parse(kod1, cul) >= 200) && (double.Parse(kod1, cul) <= 299)) {
+                        if ((double.Parse(prefix, cul) >= 200) && (double.Parse(prefix, cul) <= 299)) {
                             _info2.Text = "Внутренняя нумерация";
                         }
-                        if ((double.Parse(kod1, cul) >= 300) && (double.Parse(kod1, cul) <= 379)) {
+                        if ((double.Parse(prefix, cul) >= 300) && (double.Parse(prefix, cul) <= 379)) {
                             _info2.Text = "Франция";
                         }
-                        if ((double.Parse(kod1, cul) >= 400) && (double.Parse(kod1, cul) <= 440)) {
+                        if ((double.Parse(prefix, cul) >= 400) && (double.Parse(prefix, cul) <= 440)) {
                             _info2.Text = "Германия";
                         }
-                        if ((double.Parse(kod1, cul) >= 450) && (double.Parse(kod1, cul) <= 459)) {
+                        if ((double.Parse(prefix, cul) >= 450) && (double.Parse(prefix, cul) <= 459)) {
                             _info2.Text = "Япония";
                         }
-                        if ((double.Parse(kod1, cul) >= 490) && (double.Parse(kod1, cul) <= 499)) {
+                        if ((double.Parse(prefix, cul) >= 490) && (double.Parse(prefix, cul) <= 499)) {
                             _info2.Text = "Япония";
                         }
-                        if ((double.Parse(kod1, cul) >= 460) && (double.Parse(kod1, cul) <= 469)) {
+                        if ((double.Parse(prefix, cul) >= 460) && (double.Parse(prefix, cul) <= 469)) {
                             _info2.Text = "Россия";
                         }
-                        if ((double.Parse(kod1, cul) >= 500) && (double.Parse(kod1, cul) <= 509)) {
+                        if ((double.Parse(prefix, cul) >= 500) && (double.Parse(prefix, cul) <= 509)) {
                             _info2.Text = "Великобритания";
                         }
-                        if ((double.Parse(kod1, cul) >= 540) && (double.Parse(kod1, cul) <= 549)) {
+                        if ((double.Parse(prefix, cul) >= 540) && (double.Parse(prefix, cul) <= 549)) {
                             _info2.Text = "Бельгия, Люксембург";
                         }
-                        if ((double.Parse(kod1, cul) >= 570) && (double.Parse(kod1, cul) <= 579)) {
+                        if ((double.Parse(prefix, cul) >= 570) && (double.Parse(prefix, cul) <= 579)) {
                             _info2.Text = "Дания";
                         }
-                        if ((double.Parse(kod1, cul) >= 600) && (double.Parse(kod1, cul) <= 601)) {
+                        if ((double.Parse(prefix, cul) >= 600) && (double.Parse(prefix, cul) <= 601)) {
                             _info2.Text = "ЮАР";
                         }
-                        if ((double.Parse(kod1, cul) >= 640) && (double.Parse(kod1, cul) <= 649)) {
+                        if ((double.Parse(prefix, cul) >= 640) && (double.Parse(prefix, cul) <= 649)) {
                             _info2.Text = "Финляндия";
                         }
-                        if ((double.Parse(kod1, cul) >= 690) && (double.Parse(kod1, cul) <= 695)) {
+                        if ((double.Parse(prefix, cul) >= 690) && (double.Parse(prefix, cul) <= 695)) {
                             _info2.Text = "Китай";
                         }
-                        if ((double.Parse(kod1, cul) >= 700) && (double.Parse(kod1, cul) <= 709)) {
+                        if ((double.Parse(prefix, cul) >= 700) && (double.Parse(prefix, cul) <= 709)) {
                             _info2.Text = "Норвегия";
                         }
-                        if ((double.Parse(kod1, cul) >= 730) && (double.Parse(kod1, cul) <= 739)) {
+                        if ((double.Parse(prefix, cul) >= 730) && (double.Parse(prefix, cul) <= 739)) {
                             _info2.Text = "Швеция";
                         }
-                        if ((double.Parse(kod1, cul) >= 740) && (double.Parse(kod1, cul) <= 745)) {
+                        if ((double.Parse(prefix, cul) >= 740) && (double.Parse(prefix, cul) <= 745)) {
                             _info2.Text = "Гватемала, Никарагуа, Коста-Рика, Сальвадор, Панама";
                         }
-                        if ((double.Parse(kod1, cul) >= 754) && (double.Parse(kod1, cul) <= 755)) {
+                        if ((double.Parse(prefix, cul) >= 754) && (double.Parse(prefix, cul) <= 755)) {
                             _info2.Text = "Канада";
                         }
-                        if ((double.Parse(kod1, cul) >= 760) && (double.Parse(kod1, cul) <= 769)) {
+                        if ((double.Parse(prefix, cul) >= 760) && (double.Parse(prefix, cul) <= 769)) {
                             _info2.Text = "Швейцария";
                         }
-                        if ((double.Parse(kod1, cul) >= 789) && (double.Parse(kod1, cul) <= 790)) {
+                        if ((double.Parse(prefix, cul) >= 789) && (double.Parse(prefix, cul) <= 790)) {
                             _info2.Text = "Бразилия";
                         }
-                        if ((double.Parse(kod1, cul) >= 800) && (double.Parse(kod1, cul) <= 839)) {
+                        if ((double.Parse(prefix, cul) >= 800) && (double.Parse(prefix, cul) <= 839)) {
                             _info2.Text = "Италия";
                         }
-                        if ((double.Parse(kod1, cul) >= 840) && (double.Parse(kod1, cul) <= 849)) {
+                        if ((double.Parse(prefix, cul) >= 840) && (double.Parse(prefix, cul) <= 849)) {
                             _info2.Text = "Испания";
                         }
-                        if ((double.Parse(kod1, cul) >= 870) && (double.Parse(kod1, cul) <= 879)) {
+                        if ((double.Parse(prefix, cul) >= 870) && (double.Parse(prefix, cul) <= 879)) {
                             _info2.Text = "Нидерланды";
                         }
-                        if ((double.Parse(kod1, cul) >= 900) && (double.Parse(kod1, cul) <= 919)) {
+                        if ((double.Parse(prefix, cul) >= 900) && (double.Parse(prefix, cul) <= 919)) {
                             _info2.Text = "Австрия";
                         }
-                        if ((double.Parse(kod1, cul) >= 930) && (double.Parse(kod1, cul) <= 939)) {
+                        if ((double.Parse(prefix, cul) >= 930) && (double.Parse(prefix, cul) <= 939)) {
                             _info2.Text = "Австралия";
                         }
-                        if ((double.Parse(kod1, cul) >= 940) && (double.Parse(kod1, cul) <= 949)) {
+                        if ((double.Parse(prefix, cul) >= 940) && (double.Parse(prefix, cul) <= 949)) {
                             _info2.Text = "Новая Зеландия";
                         }
-                        if ((double.Parse(kod1, cul) >= 978) && (double.Parse(kod1, cul) <= 979)) {
+                        if ((double.Parse(prefix, cul) >= 978) && (double.Parse(prefix, cul) <= 979)) {
                             _info2.Text = "Книги (ISBN)";
                         }
                         // The single-prefix checks compare the three characters exactly and run
@@ -1328,7 +1319,6 @@ namespace Dbasic {
                             _info2.Text = "Периодические издания, пресса(ISSN)";
                         }
                     } else {
-                        _info.Text = "";
                         _info.Text = "Штрих-код неверный";
                     }
                 } else {
